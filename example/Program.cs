@@ -1,4 +1,4 @@
-//Does the engine's part: loads the game's scene, runs its frames and takes the player's clicks and keys as typed lines.
+//Does the engine's part: loads the scene, runs the frames and takes clicks and keys as typed lines.
 using System;
 using System.Collections.Generic;
 using System.Linq;

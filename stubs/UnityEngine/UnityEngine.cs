@@ -1,4 +1,4 @@
-//A plain stand-in for the Unity engine: what the game's scripts and the example call, with frames run as the engine runs them.
+//A plain stand-in for the Unity engine: only what the game's scripts and the example call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ public class Object
     public static T[] FindObjectsOfType<T>() where T : Object => Engine.scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToArray();
     public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-    //An active copy of the original's GameObject, its components and their field values
+    //An active copy of the original's GameObject and components
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
         GameObject copy = new GameObject();
@@ -101,7 +101,7 @@ public static class Engine
         Input.keyDown = KeyCode.None;
     }
 
-    //An exception in a script is logged and the frame goes on
+    //An exception is logged and the frame goes on
     private static void Call(MonoBehaviour script, string method)
     {
         try
@@ -160,7 +160,7 @@ public enum KeyCode { None, Escape }
 
 public static class Input
 {
-    public static KeyCode keyDown; //pressed in this frame
+    public static KeyCode keyDown;
     public static bool GetKeyDown(KeyCode key) => key == keyDown;
 }
 

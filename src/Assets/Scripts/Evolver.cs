@@ -7,13 +7,11 @@ public class Evolver : MonoBehaviour
     private float evolutionPoints;
 
     private GameStatus gameStatus;
-    private Upgrade upgrade;
     private GenInfoUI genInfoUI;
 
     void Start()
     {
         gameStatus = FindObjectOfType<GameStatus>();
-        upgrade = FindObjectOfType<Upgrade>();
         genInfoUI = FindObjectOfType<GenInfoUI>();
     }
 
@@ -37,7 +35,7 @@ public class Evolver : MonoBehaviour
         generation++;
         evolutionPoints = 0;
         gameStatus.ReachGeneration(generation);
-        upgrade.UpgradeGeneration(gameObject);
+        FindObjectOfType<Upgrade>().UpgradeGeneration(gameObject);
         genInfoUI.RespawnPanel(generation - 1);
         genInfoUI.RespawnPanel(generation);
     }

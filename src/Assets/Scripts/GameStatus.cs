@@ -5,15 +5,6 @@ public class GameStatus : MonoBehaviour
     private float currency;
     private float highestGen;
 
-    private GenInfoUI genInfoUI;
-    private SpawnShopUI spawnShopUI;
-
-    void Start()
-    {
-        genInfoUI = FindObjectOfType<GenInfoUI>();
-        spawnShopUI = FindObjectOfType<SpawnShopUI>();
-    }
-
     public float GetCurrency()
     {
         return currency;
@@ -35,8 +26,22 @@ public class GameStatus : MonoBehaviour
         if (gen > highestGen)
         {
             highestGen = gen;
-            genInfoUI.SpawnPanel();
-            spawnShopUI.ActivateGenButton(gen - 1);
+            FindObjectOfType<GenInfoUI>().SpawnPanel();
+            FindObjectOfType<SpawnShopUI>().ActivateGenButton(gen - 1);
+        }
+    }
+
+    public void LoadData(GameData data)
+    {
+        //No save: a fresh game
+        if (data == null)
+        {
+            return;
+        }
+        currency = data.currency;
+        for (int gen = 1; gen <= data.highestGen; gen++)
+        {
+            ReachGeneration(gen);
         }
     }
 }

@@ -9,7 +9,7 @@ public class SaveSystem : MonoBehaviour
 {
     void Start()
     {
-        LoadGame();
+        FindObjectOfType<GameStatus>().LoadData(LoadGame());
     }
     public static void SaveData(GameStatus status)
     {
