@@ -12,8 +12,7 @@ public static class Program
 
     public static void Main()
     {
-        //The scene, with the serialized fields that it sets
-        scene = new List<GameObject>();
+        scene = new();
         GameStatus status = Add<GameStatus>();
         Add<SceneLoader>();
         Add<Evolver>();
@@ -22,7 +21,7 @@ public static class Program
         Text[] texts = Make(11, g => new GameObject().AddComponent<Text>());
         GenInfoPanel[] panels = Make(11, g => Add<GenInfoPanel>(("generation", g), ("panelText", texts[g])));
         SpawnShopUI shop = Add<SpawnShopUI>(("being", new GameObject().AddComponent<Evolver>()), ("spawnGenButton", buttons), ("genCostText", costs));
-        GenInfoUI info = Add<GenInfoUI>(("genInfoCanvas", new GameObject().AddComponent<Canvas>()), ("genInfoPanel", panels));
+        GenInfoUI info = Add<GenInfoUI>(("genInfoPanel", panels));
         UpgradesUI upgrades = Add<UpgradesUI>();
         ChangeArea area = Add<ChangeArea>();
         GameObject canvas = new GameObject();
@@ -38,7 +37,6 @@ public static class Program
             string[] words = line.Split(' ');
             int.TryParse(words.Last(), out int n);
             int seconds = 1;
-            //Only shown buttons take clicks
             switch (words[0])
             {
                 case "wait": seconds += n; break;
@@ -54,7 +52,6 @@ public static class Program
                 case "esc": Input.keyDown = KeyCode.Escape; break;
                 default: continue;
             }
-            //50 frames a second
             for (int frame = 0; frame < seconds * 50 && !Application.hasQuit; frame++)
             {
                 Engine.Frame();
@@ -71,7 +68,6 @@ public static class Program
 
     private static T[] Make<T>(int count, Func<int, T> make) => Enumerable.Range(0, count).Select(make).ToArray();
 
-    //A scene object with its serialized fields
     private static T Add<T>(params (string name, object value)[] fields) where T : Component, new()
     {
         GameObject gameObject = new GameObject();

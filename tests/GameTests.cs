@@ -3,8 +3,8 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
-//Each test plays the example with typed lines and reads what the screen shows
 public class GameTests
 {
     public GameTests()
@@ -31,6 +31,26 @@ public class GameTests
     public void TheScreenShowsWhatTheLinesDid(string lines, string screen)
     {
         Assert.Matches(screen, Play(lines));
+    }
+
+    [Fact]
+    public void AMenuToggledTwiceAtOnceSlidesBack()
+    {
+        Play();
+        SpawnShopUI shop = Object.FindObjectOfType<SpawnShopUI>();
+        GenInfoUI info = Object.FindObjectOfType<GenInfoUI>();
+        UpgradesUI upgrades = Object.FindObjectOfType<UpgradesUI>();
+        shop.ToggleUI();
+        shop.ToggleUI();
+        info.ToggleGenInfo();
+        info.ToggleGenInfo();
+        upgrades.ToggleUpgrades();
+        upgrades.ToggleUpgrades();
+        for (int frame = 0; frame < 50; frame++)
+        {
+            Engine.Frame();
+        }
+        Assert.Equal((10f, 10f, -10f), (shop.transform.position.y, info.transform.position.y, upgrades.transform.position.y));
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-//A plain stand-in for the Unity engine's UI text, only what the game's scripts and the example call.
+//A plain stand-in for the Unity engine's UI text.
 namespace UnityEngine.UI;
 
 public class Text : Component

@@ -1,4 +1,4 @@
-//A plain stand-in for the Unity engine: only what the game's scripts and the example call.
+//A plain stand-in for the Unity engine: only what is called.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,6 @@ public class Object
     public static T[] FindObjectsOfType<T>() where T : Object => Engine.scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToArray();
     public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-    //An active copy of the original's GameObject and components
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
         GameObject copy = new GameObject();
@@ -60,14 +59,15 @@ public class Component : Object
 
 public class MonoBehaviour : Component
 {
-    //Runs to the first yield now, then a step each frame
     public void StartCoroutine(IEnumerator routine)
     {
         if (routine.MoveNext())
         {
-            Engine.routines.Add(routine);
+            Engine.routines.Add((this, routine));
         }
     }
+
+    public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
 }
 
 public class Canvas : Component { }
@@ -75,9 +75,8 @@ public class Canvas : Component { }
 public static class Engine
 {
     internal static List<GameObject> scene = new List<GameObject>();
-    internal static List<IEnumerator> routines = new List<IEnumerator>();
+    internal static List<(MonoBehaviour owner, IEnumerator routine)> routines = new();
 
-    //Replaces whatever was loaded before
     public static void Load(List<GameObject> objects)
     {
         scene = objects;
@@ -97,11 +96,10 @@ public static class Engine
         {
             Call(script, "Update");
         }
-        routines.RemoveAll(routine => !routine.MoveNext());
+        routines.RemoveAll(r => !r.routine.MoveNext());
         Input.keyDown = KeyCode.None;
     }
 
-    //An exception is logged and the frame goes on
     private static void Call(MonoBehaviour script, string method)
     {
         try
@@ -119,7 +117,7 @@ public record struct Vector2(float x, float y)
 {
     public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-    public static float Distance(Vector2 a, Vector2 b) => MathF.Sqrt((b.x - a.x) * (b.x - a.x) + (b.y - a.y) * (b.y - a.y));
+    public static float Distance(Vector2 a, Vector2 b) => float.Hypot(b.x - a.x, b.y - a.y);
     public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta) => Vector3.MoveTowards(current, target, maxDistanceDelta);
 }
 

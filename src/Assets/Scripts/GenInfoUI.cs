@@ -26,6 +26,7 @@ public class GenInfoUI : MonoBehaviour
 
     public void ToggleGenInfo()
     {
+        StopAllCoroutines();
         StartCoroutine(ToggleMenu());
     }
 

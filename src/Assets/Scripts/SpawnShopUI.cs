@@ -49,6 +49,7 @@ public class SpawnShopUI : MonoBehaviour
 
     public void ToggleUI()
     {
+        StopAllCoroutines();
         StartCoroutine(ToggleMenu());
     }
 

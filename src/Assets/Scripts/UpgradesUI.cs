@@ -21,6 +21,7 @@ public class UpgradesUI : MonoBehaviour
 
     public void ToggleUpgrades()
     {
+        StopAllCoroutines();
         StartCoroutine(ToggleMenu());
     }
 
